@@ -90,7 +90,7 @@ namespace WindowSnap
 			{
 				// XOR pen means drawing the same outline twice restores the pixels, so the old
 				// frame is erased by redrawing it before drawing the new one.
-				RasterOperation2.SetROP2(dc.Handle, RasterOperation2Mode.XORPEN);
+				RasterOperation2.SetROP2(dc.Handle, RasterOperation2Mode.R2_XORPEN);
 				Belrolix.Win32.Graphics.Pen previousPen
 					= new Belrolix.Win32.Graphics.Pen(PenStyle.PS_SOLID, 4, Color.FromArgb(170,170,170)).SelectObject(dc.Handle);
 
@@ -113,7 +113,7 @@ namespace WindowSnap
 			{
 				using (DeviceContext dc = new DeviceContext(Window.ScreenWindowHandle, false))
 				{
-					RasterOperation2.SetROP2(dc.Handle, RasterOperation2Mode.XORPEN);
+					RasterOperation2.SetROP2(dc.Handle, RasterOperation2Mode.R2_XORPEN);
 					Belrolix.Win32.Graphics.Pen previousPen
 						= new Belrolix.Win32.Graphics.Pen(PenStyle.PS_SOLID, 4, Color.FromArgb(170,170,170)).SelectObject(dc.Handle);
 
