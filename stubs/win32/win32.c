@@ -1,0 +1,366 @@
+/*
+ * libwin32.so: a stand-in for the user32.dll and gdi32.dll calls that Belrolix.Win32 declares, for Mono
+ * on Linux, where neither DLL exists. It is not Windows: it does the work of each call with Xlib on the
+ * X display named by DISPLAY, the one Mono's Windows Forms draws on. Belrolix.Win32.dll.config maps the
+ * two DLLs here.
+ *
+ * Window handles are X window ids, as Mono hands them out as Control.Handle; handle 0 is the root window
+ * (the whole screen). A device context is a GC on a window, a pen or a brush is a colour with line
+ * settings, and window messages become the matching X events.
+ */
+#include <stdint.h>
+#include <stdlib.h>
+#include <X11/Xlib.h>
+#include <X11/Xutil.h>
+
+typedef int BOOL;
+typedef uintptr_t HANDLE;
+typedef struct { int x, y; } POINT;
+typedef struct { int left, top, right, bottom; } RECT;
+
+enum { PS_NULL = 5, R2_COPYPEN = 13, GW_OWNER = 4 };
+
+/* A pen or a brush; a brush has no width, and PS_NULL as style draws nothing. */
+typedef struct Obj { struct Obj *next; int brush, style, width; unsigned long pixel; } Obj;
+typedef struct Dc { struct Dc *next; Window window; GC gc; int rop; Obj *pen, *brush; int x, y; } Dc;
+
+static Display *display;
+static XErrorHandler monoHandler;
+static int xError;
+static Dc *dcs;
+static Obj *pens;
+/* The stock objects, by their StockObjects number: brushes 0 to 5, pens 6 to 8. */
+static Obj stock[9];
+
+/* The X functions of the mix modes R2_BLACK (1) to R2_WHITE (16). */
+static const int rop2Functions[16] = {
+    GXclear, GXnor, GXandInverted, GXcopyInverted, GXandReverse, GXinvert, GXxor, GXnand,
+    GXand, GXequiv, GXnoop, GXorInverted, GXcopy, GXorReverse, GXor, GXset
+};
+
+/* The BitBlt codes that use only source and destination; the first eight read the source. */
+static const struct { int rop, function; } bltFunctions[] = {
+    { 0x00CC0020, GXcopy }, { 0x00EE0086, GXor }, { 0x008800C6, GXand }, { 0x00660046, GXxor },
+    { 0x00440328, GXandReverse }, { 0x00330008, GXcopyInverted }, { 0x001100A6, GXnor },
+    { 0x00BB0226, GXorInverted }, { 0x00550009, GXinvert }, { 0x00000042, GXclear }, { 0x00FF0062, GXset }
+};
+
+/* Errors on this library's own connection are noted; those of Mono's go on to Mono's handler. */
+static int onError(Display *d, XErrorEvent *e)
+{
+    if (d == display) {
+        xError = e->error_code;
+        return 0;
+    }
+    return monoHandler ? monoHandler(d, e) : 0;
+}
+
+static unsigned long channel(unsigned value, unsigned long mask)
+{
+    int shift = 0;
+    if (mask == 0)
+        return 0;
+    for (; (mask & 1) == 0; mask >>= 1)
+        shift++;
+    return (value * mask / 255) << shift;
+}
+
+/* COLORREF 0x00BBGGRR to a pixel of the default visual. */
+static unsigned long pixelOf(unsigned colorref)
+{
+    Visual *v = DefaultVisual(display, DefaultScreen(display));
+    return channel(colorref & 0xFF, v->red_mask) | channel(colorref >> 8 & 0xFF, v->green_mask)
+        | channel(colorref >> 16 & 0xFF, v->blue_mask);
+}
+
+static void makeStock(int number, int brush, int style, unsigned colorref)
+{
+    stock[number].brush = brush;
+    stock[number].style = style;
+    stock[number].pixel = pixelOf(colorref);
+}
+
+/* Opens the connection on first use, and puts the error handler back in front of Mono's each call. */
+static Display *openDisplay(void)
+{
+    XErrorHandler previous = XSetErrorHandler(onError);
+    if (previous != onError)
+        monoHandler = previous;
+    if (display == NULL && (display = XOpenDisplay(NULL)) != NULL) {
+        makeStock(0, 1, 0, 0xFFFFFF);
+        makeStock(1, 1, 0, 0xC0C0C0);
+        makeStock(2, 1, 0, 0x808080);
+        makeStock(3, 1, 0, 0x404040);
+        makeStock(4, 1, 0, 0x000000);
+        makeStock(5, 1, PS_NULL, 0);
+        makeStock(6, 0, 0, 0xFFFFFF);
+        makeStock(7, 0, 0, 0x000000);
+        makeStock(8, 0, PS_NULL, 0);
+    }
+    xError = 0;
+    return display;
+}
+
+static Window windowOf(HANDLE hWnd)
+{
+    return hWnd ? (Window)hWnd : DefaultRootWindow(display);
+}
+
+static Dc *findDc(HANDLE hDC)
+{
+    Dc *d = NULL;
+    if (openDisplay())
+        for (d = dcs; d && (HANDLE)d != hDC; d = d->next)
+            ;
+    return d;
+}
+
+static Obj *findObject(HANDLE h)
+{
+    Obj *o;
+    if ((Obj *)h >= stock && (Obj *)h < stock + 9)
+        return (Obj *)h;
+    for (o = pens; o && (HANDLE)o != h; o = o->next)
+        ;
+    return o;
+}
+
+/* Makes the GC draw with the DC's pen; false for the null pen, which draws nothing. */
+static int usePen(Dc *d)
+{
+    static const char dashes[4][6] = { { 18, 6 }, { 3, 3 }, { 9, 6, 3, 6 }, { 9, 3, 3, 3, 3, 3 } };
+    static const int counts[4] = { 2, 2, 4, 6 };
+    Obj *pen = d->pen;
+    int dashed = pen->style >= 1 && pen->style <= 4;
+    if (pen->style == PS_NULL)
+        return 0;
+    XSetForeground(display, d->gc, pen->pixel);
+    XSetLineAttributes(display, d->gc, pen->width > 1 ? pen->width : 0, dashed ? LineOnOffDash : LineSolid,
+        CapRound, JoinRound);
+    if (dashed)
+        XSetDashes(display, d->gc, 0, dashes[pen->style - 1], counts[pen->style - 1]);
+    return 1;
+}
+
+/* Draws one connected line from start (if given) through the points, and leaves the current position
+ * at the last point. */
+static BOOL drawLines(Dc *d, const POINT *start, const POINT *points, int count)
+{
+    int n = 0, i;
+    XPoint *xp = malloc(sizeof(XPoint) * (count + 1));
+    if (start) {
+        xp[n].x = start->x;
+        xp[n++].y = start->y;
+    }
+    for (i = 0; i < count; i++, n++) {
+        xp[n].x = points[i].x;
+        xp[n].y = points[i].y;
+    }
+    if (usePen(d))
+        XDrawLines(display, d->window, d->gc, xp, n, CoordModeOrigin);
+    d->x = points[count - 1].x;
+    d->y = points[count - 1].y;
+    free(xp);
+    XSync(display, False);
+    return 1;
+}
+
+HANDLE GetDC(HANDLE hWnd)
+{
+    XGCValues values;
+    Dc *d;
+    if (!openDisplay())
+        return 0;
+    d = calloc(1, sizeof(Dc));
+    d->window = windowOf(hWnd);
+    values.subwindow_mode = hWnd ? ClipByChildren : IncludeInferiors;
+    values.graphics_exposures = False;
+    d->gc = XCreateGC(display, d->window, GCSubwindowMode | GCGraphicsExposures, &values);
+    XSync(display, False);
+    if (xError) {
+        free(d);
+        return 0;
+    }
+    d->rop = R2_COPYPEN;
+    d->pen = &stock[7];
+    d->brush = &stock[0];
+    d->next = dcs;
+    dcs = d;
+    return (HANDLE)d;
+}
+
+HANDLE GetWindowDC(HANDLE hWnd)
+{
+    return GetDC(hWnd);
+}
+
+BOOL ReleaseDC(HANDLE hWnd, HANDLE hDC)
+{
+    Dc **p;
+    (void)hWnd;
+    if (!openDisplay())
+        return 0;
+    for (p = &dcs; *p; p = &(*p)->next) {
+        if ((HANDLE)*p == hDC) {
+            Dc *d = *p;
+            *p = d->next;
+            XFreeGC(display, d->gc);
+            free(d);
+            return 1;
+        }
+    }
+    return 0;
+}
+
+int SetROP2(HANDLE hDC, int mode)
+{
+    Dc *d = findDc(hDC);
+    int previous;
+    if (!d || mode < 1 || mode > 16)
+        return 0;
+    previous = d->rop;
+    d->rop = mode;
+    XSetFunction(display, d->gc, rop2Functions[mode - 1]);
+    return previous;
+}
+
+int GetROP2(HANDLE hDC)
+{
+    Dc *d = findDc(hDC);
+    return d ? d->rop : 0;
+}
+
+HANDLE CreatePen(int style, int width, int colorref)
+{
+    Obj *pen;
+    if (!openDisplay() || style < 0 || style > 6)
+        return 0;
+    pen = calloc(1, sizeof(Obj));
+    pen->style = style;
+    pen->width = width;
+    pen->pixel = pixelOf((unsigned)colorref);
+    pen->next = pens;
+    pens = pen;
+    return (HANDLE)pen;
+}
+
+HANDLE GetStockObject(int number)
+{
+    return openDisplay() && number >= 0 && number < 9 ? (HANDLE)&stock[number] : 0;
+}
+
+HANDLE SelectObject(HANDLE hDC, HANDLE h)
+{
+    Dc *d = findDc(hDC);
+    Obj *o = findObject(h), **slot;
+    Obj *previous;
+    if (!d || !o)
+        return 0;
+    slot = o->brush ? &d->brush : &d->pen;
+    previous = *slot;
+    *slot = o;
+    return (HANDLE)previous;
+}
+
+BOOL DeleteObject(HANDLE h)
+{
+    Obj **p;
+    if ((Obj *)h >= stock && (Obj *)h < stock + 9)
+        return 1;
+    for (p = &pens; *p; p = &(*p)->next) {
+        if ((HANDLE)*p == h) {
+            Obj *o = *p;
+            *p = o->next;
+            free(o);
+            return 1;
+        }
+    }
+    return 0;
+}
+
+BOOL MoveToEx(HANDLE hDC, int x, int y, POINT *previous)
+{
+    Dc *d = findDc(hDC);
+    if (!d)
+        return 0;
+    if (previous) {
+        previous->x = d->x;
+        previous->y = d->y;
+    }
+    d->x = x;
+    d->y = y;
+    return 1;
+}
+
+BOOL LineTo(HANDLE hDC, int x, int y)
+{
+    Dc *d = findDc(hDC);
+    POINT end = { x, y }, start;
+    if (!d)
+        return 0;
+    start.x = d->x;
+    start.y = d->y;
+    return drawLines(d, &start, &end, 1);
+}
+
+BOOL PolylineTo(HANDLE hDC, const POINT *points, int count)
+{
+    Dc *d = findDc(hDC);
+    POINT start;
+    if (!d || count < 1)
+        return 0;
+    start.x = d->x;
+    start.y = d->y;
+    return drawLines(d, &start, points, count);
+}
+
+BOOL Polyline(HANDLE hDC, const POINT *points, int count)
+{
+    Dc *d = findDc(hDC);
+    int x, y;
+    if (!d || count < 2)
+        return 0;
+    /* Polyline leaves the current position where it was. */
+    x = d->x;
+    y = d->y;
+    drawLines(d, NULL, points, count);
+    d->x = x;
+    d->y = y;
+    return 1;
+}
+
+BOOL Rectangle(HANDLE hDC, int left, int top, int right, int bottom)
+{
+    Dc *d = findDc(hDC);
+    int t;
+    if (!d)
+        return 0;
+    if (right < left)
+        t = left, left = right, right = t;
+    if (bottom < top)
+        t = top, top = bottom, bottom = t;
+    if (d->brush->style != PS_NULL) {
+        XSetForeground(display, d->gc, d->brush->pixel);
+        XFillRectangle(display, d->window, d->gc, left, top, right - left, bottom - top);
+    }
+    /* Right and bottom are exclusive: the outline runs on the last pixels inside them. */
+    if (right - left > 1 && bottom - top > 1 && usePen(d))
+        XDrawRectangle(display, d->window, d->gc, left, top, right - left - 1, bottom - top - 1);
+    XSync(display, False);
+    return 1;
+}
+
+BOOL BitBlt(HANDLE hDestDC, int x, int y, int width, int height, HANDLE hSrcDC, int xSrc, int ySrc, int rop)
+{
+    Dc *d = findDc(hDestDC), *s = findDc(hSrcDC);
+    unsigned i;
+    for (i = 0; i < sizeof bltFunctions / sizeof bltFunctions[0] && bltFunctions[i].rop != rop; i++)
+        ;
+    if (!d || i == sizeof bltFunctions / sizeof bltFunctions[0] || (!s && i < 8))
+        return 0;
+    XSetFunction(display, d->gc, bltFunctions[i].function);
+    XCopyArea(display, (s ? s : d)->window, d->window, d->gc, xSrc, ySrc, width, height, x, y);
+    XSetFunction(display, d->gc, rop2Functions[d->rop - 1]);
+    XSync(display, False);
+    return !xError;
+}
