@@ -43,7 +43,8 @@ namespace WindowSnap
 
 		void control_MouseUp(object sender, MouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Left || e.Button == MouseButtons.Right)
+			// Mono also reports the buttons still held in e.Button, so the buttons are tested as flags.
+			if ((e.Button & (MouseButtons.Left | MouseButtons.Right)) != MouseButtons.None)
 			{
 				if (this.isCapture == true)
 				{
@@ -76,7 +77,7 @@ namespace WindowSnap
 				// start point.
 				this.startPoint = Point.Empty;
 			}
-			if (this.isCapture && e.Button == MouseButtons.Right)
+			if (this.isCapture && (e.Button & MouseButtons.Right) == MouseButtons.Right)
 			{
 				this.startPoint = this.control.PointToScreen(e.Location);
 			}
