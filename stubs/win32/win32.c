@@ -364,3 +364,162 @@ BOOL BitBlt(HANDLE hDestDC, int x, int y, int width, int height, HANDLE hSrcDC, 
     XSync(display, False);
     return !xError;
 }
+
+BOOL GetWindowRect(HANDLE hWnd, RECT *rect)
+{
+    XWindowAttributes attributes;
+    Window child;
+    if (!openDisplay() || !XGetWindowAttributes(display, windowOf(hWnd), &attributes))
+        return 0;
+    XTranslateCoordinates(display, windowOf(hWnd), attributes.root, 0, 0, &rect->left, &rect->top, &child);
+    rect->right = rect->left + attributes.width;
+    rect->bottom = rect->top + attributes.height;
+    return 1;
+}
+
+/* X places a window relative to its parent, which is the screen for a top-level window. */
+BOOL MoveWindow(HANDLE hWnd, int x, int y, int width, int height, BOOL repaint)
+{
+    (void)repaint;
+    if (!openDisplay())
+        return 0;
+    XMoveResizeWindow(display, windowOf(hWnd), x, y, width, height);
+    XSync(display, False);
+    return !xError;
+}
+
+/* The X parent; 0 for a top-level window, whose parent is the root. */
+HANDLE GetParent(HANDLE hWnd)
+{
+    Window root, parent = 0, *children = NULL;
+    unsigned count;
+    if (!openDisplay() || !XQueryTree(display, windowOf(hWnd), &root, &parent, &children, &count))
+        return 0;
+    if (children)
+        XFree(children);
+    return parent == root ? 0 : parent;
+}
+
+/* Only the owner is known: the window named by the transient-for hint. */
+HANDLE GetWindow(HANDLE hWnd, unsigned command)
+{
+    Window owner = 0;
+    if (!openDisplay() || command != GW_OWNER || !XGetTransientForHint(display, windowOf(hWnd), &owner))
+        return 0;
+    return owner;
+}
+
+HANDLE GetDesktopWindow(void)
+{
+    return openDisplay() ? DefaultRootWindow(display) : 0;
+}
+
+static BOOL translate(Window from, Window to, POINT *point)
+{
+    Window child;
+    return XTranslateCoordinates(display, from, to, point->x, point->y, &point->x, &point->y, &child);
+}
+
+BOOL ClientToScreen(HANDLE hWnd, POINT *point)
+{
+    return openDisplay() && translate(windowOf(hWnd), DefaultRootWindow(display), point);
+}
+
+BOOL ScreenToClient(HANDLE hWnd, POINT *point)
+{
+    return openDisplay() && translate(DefaultRootWindow(display), windowOf(hWnd), point);
+}
+
+/* Turns a window message into the matching X event on that window; false for a message that X has no
+ * counterpart for. Mouse messages carry the client point in lParam (WM_MOUSEWHEEL the screen point, as
+ * Windows gives it) and the MK_ flags in wParam's low word. */
+static BOOL sendEvent(HANDLE hWnd, unsigned msg, uintptr_t wParam, intptr_t lParam)
+{
+    static const struct { unsigned msg; int type, button; } mouse[] = {
+        { 0x0200, MotionNotify, 0 },
+        { 0x0201, ButtonPress, 1 }, { 0x0202, ButtonRelease, 1 }, { 0x0203, ButtonPress, 1 },
+        { 0x0204, ButtonPress, 3 }, { 0x0205, ButtonRelease, 3 }, { 0x0206, ButtonPress, 3 },
+        { 0x0207, ButtonPress, 2 }, { 0x0208, ButtonRelease, 2 }, { 0x0209, ButtonPress, 2 },
+        { 0x020A, ButtonPress, 4 }
+    };
+    XEvent event = { 0 };
+    Window window, root;
+    POINT origin = { 0, 0 }, point = { (short)(lParam & 0xFFFF), (short)(lParam >> 16 & 0xFFFF) };
+    unsigned i, keys = wParam & 0xFFFF;
+    if (!openDisplay())
+        return 0;
+    window = windowOf(hWnd);
+    root = DefaultRootWindow(display);
+    /* The window's place on the screen; this also fails for a window that does not exist. */
+    if (!translate(window, root, &origin))
+        return 0;
+    if (msg == 0x0010) {    /* WM_CLOSE: the window manager's request to delete the window */
+        event.xclient.type = ClientMessage;
+        event.xclient.window = window;
+        event.xclient.message_type = XInternAtom(display, "WM_PROTOCOLS", False);
+        event.xclient.format = 32;
+        event.xclient.data.l[0] = XInternAtom(display, "WM_DELETE_WINDOW", False);
+        event.xclient.data.l[1] = CurrentTime;
+        return XSendEvent(display, window, False, NoEventMask, &event);
+    }
+    for (i = 0; i < sizeof mouse / sizeof mouse[0] && mouse[i].msg != msg; i++)
+        ;
+    if (i == sizeof mouse / sizeof mouse[0])
+        return 0;
+    event.xbutton.type = mouse[i].type;
+    event.xbutton.button = mouse[i].button;
+    if (msg == 0x020A) {
+        if ((short)(wParam >> 16 & 0xFFFF) < 0)
+            event.xbutton.button = 5;
+        point.x -= origin.x;
+        point.y -= origin.y;
+    }
+    event.xbutton.window = window;
+    event.xbutton.root = root;
+    event.xbutton.x = point.x;
+    event.xbutton.y = point.y;
+    event.xbutton.x_root = origin.x + point.x;
+    event.xbutton.y_root = origin.y + point.y;
+    event.xbutton.same_screen = True;
+    /* MK_LBUTTON, MK_RBUTTON, MK_SHIFT, MK_CONTROL and MK_MBUTTON as X modifier state */
+    event.xbutton.state = (keys & 1 ? Button1Mask : 0) | (keys & 2 ? Button3Mask : 0) | (keys & 4 ? ShiftMask : 0)
+        | (keys & 8 ? ControlMask : 0) | (keys & 0x10 ? Button2Mask : 0);
+    return XSendEvent(display, window, False, NoEventMask, &event);
+}
+
+/* Send returns once the X server has taken the event; X has no answer to give, so it answers 0. */
+intptr_t SendMessage(HANDLE hWnd, unsigned msg, uintptr_t wParam, intptr_t lParam)
+{
+    if (sendEvent(hWnd, msg, wParam, lParam))
+        XSync(display, False);
+    return 0;
+}
+
+intptr_t SendMessageA(HANDLE hWnd, unsigned msg, uintptr_t wParam, intptr_t lParam)
+{
+    return SendMessage(hWnd, msg, wParam, lParam);
+}
+
+intptr_t SendMessageW(HANDLE hWnd, unsigned msg, uintptr_t wParam, intptr_t lParam)
+{
+    return SendMessage(hWnd, msg, wParam, lParam);
+}
+
+/* Post returns at once. */
+BOOL PostMessage(HANDLE hWnd, unsigned msg, uintptr_t wParam, intptr_t lParam)
+{
+    BOOL queued = sendEvent(hWnd, msg, wParam, lParam);
+    if (queued)
+        XFlush(display);
+    return queued;
+}
+
+BOOL PostMessageA(HANDLE hWnd, unsigned msg, uintptr_t wParam, intptr_t lParam)
+{
+    return PostMessage(hWnd, msg, wParam, lParam);
+}
+
+BOOL PostMessageW(HANDLE hWnd, unsigned msg, uintptr_t wParam, intptr_t lParam)
+{
+    return PostMessage(hWnd, msg, wParam, lParam);
+}
