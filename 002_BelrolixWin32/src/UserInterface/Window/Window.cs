@@ -139,13 +139,13 @@ namespace Belrolix.Win32.UserInterface.Window
         {
             RECT rawRect;
             // GetWindowRect gives screen coordinates; only the location is converted to the client
-            // space of hWnd below, and the size is kept.
+            // space of the parent of hWnd below, and the size is kept.
             bool ret = GetWindowRect(hWnd, out rawRect);
             pRect = rawRect.ToRectangle();
             if (ret)
             {
-                // Converts against the window's own client area, not its parent's.
-                ret = Coordinate.ScreenToClient(hWnd, ref pRect);
+                // Converts against the parent's client area, the space MoveWindow uses for a child window.
+                ret = Coordinate.ScreenToClient(GetParent(hWnd), ref pRect);
             }
             return ret;
         }
