@@ -27,7 +27,7 @@ namespace WindowSnap.Tests
 
         public static void Pump()
         {
-            Pump(() => false, 300);
+            Pump(() => false, 500);
         }
 
         public static void Show(Form form, Rectangle bounds)
