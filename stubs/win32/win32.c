@@ -115,10 +115,15 @@ static Dc *findDc(HANDLE hDC)
     return d;
 }
 
+static int isStock(HANDLE h)
+{
+    return (Obj *)h >= stock && (Obj *)h < stock + 9;
+}
+
 static Obj *findObject(HANDLE h)
 {
     Obj *o;
-    if ((Obj *)h >= stock && (Obj *)h < stock + 9)
+    if (isStock(h))
         return (Obj *)h;
     for (o = pens; o && (HANDLE)o != h; o = o->next)
         ;
@@ -142,15 +147,15 @@ static int usePen(Dc *d)
     return 1;
 }
 
-/* Draws one connected line from start (if given) through the points, and leaves the current position
- * at the last point. */
-static BOOL drawLines(Dc *d, const POINT *start, const POINT *points, int count)
+/* Draws one connected line through the points, from the current position first if fromCurrent is
+ * set, and leaves the current position at the last point. */
+static BOOL drawLines(Dc *d, int fromCurrent, const POINT *points, int count)
 {
     int n = 0, i;
     XPoint *xp = malloc(sizeof(XPoint) * (count + 1));
-    if (start) {
-        xp[n].x = start->x;
-        xp[n++].y = start->y;
+    if (fromCurrent) {
+        xp[n].x = d->x;
+        xp[n++].y = d->y;
     }
     for (i = 0; i < count; i++, n++) {
         xp[n].x = points[i].x;
@@ -265,7 +270,7 @@ HANDLE SelectObject(HANDLE hDC, HANDLE h)
 BOOL DeleteObject(HANDLE h)
 {
     Obj **p;
-    if ((Obj *)h >= stock && (Obj *)h < stock + 9)
+    if (isStock(h))
         return 1;
     for (p = &pens; *p; p = &(*p)->next) {
         if ((HANDLE)*p == h) {
@@ -295,23 +300,18 @@ BOOL MoveToEx(HANDLE hDC, int x, int y, POINT *previous)
 BOOL LineTo(HANDLE hDC, int x, int y)
 {
     Dc *d = findDc(hDC);
-    POINT end = { x, y }, start;
+    POINT end = { x, y };
     if (!d)
         return 0;
-    start.x = d->x;
-    start.y = d->y;
-    return drawLines(d, &start, &end, 1);
+    return drawLines(d, 1, &end, 1);
 }
 
 BOOL PolylineTo(HANDLE hDC, const POINT *points, int count)
 {
     Dc *d = findDc(hDC);
-    POINT start;
     if (!d || count < 1)
         return 0;
-    start.x = d->x;
-    start.y = d->y;
-    return drawLines(d, &start, points, count);
+    return drawLines(d, 1, points, count);
 }
 
 BOOL Polyline(HANDLE hDC, const POINT *points, int count)
@@ -323,7 +323,7 @@ BOOL Polyline(HANDLE hDC, const POINT *points, int count)
     /* Polyline leaves the current position where it was. */
     x = d->x;
     y = d->y;
-    drawLines(d, NULL, points, count);
+    drawLines(d, 0, points, count);
     d->x = x;
     d->y = y;
     return 1;
