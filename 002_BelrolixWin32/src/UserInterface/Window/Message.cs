@@ -207,7 +207,7 @@ IntPtr lParam
     IntPtr hwnd,
     uint msg,
     IntPtr wParam,
-    string lParam
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Auto")] string lParam
 );
         /// <summary>
         ///  指定したウィンドウに関連づけられたメッセージ キューの終わりに、メッセージをポストします。
@@ -223,7 +223,7 @@ IntPtr lParam
         public static extern bool PostMessage(
     IntPtr hwnd,
     uint msg,
-    string wParam,
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Auto")] string wParam,
     IntPtr lParam
 );
         /// <summary>
@@ -240,8 +240,8 @@ IntPtr lParam
         public static extern bool PostMessage(
     IntPtr hwnd,
     uint msg,
-    string wParam,
-    string lParam
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Auto")] string wParam,
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Auto")] string lParam
 );
 
         /// <summary>
@@ -259,7 +259,7 @@ IntPtr lParam
     IntPtr hwnd,
     uint msg,
     IntPtr wParam,
-    string lParam
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Ansi")] string lParam
 );
 
         /// <summary>
@@ -276,7 +276,7 @@ IntPtr lParam
         public static extern bool PostMessageA(
     IntPtr hwnd,
     uint msg,
-    string wParam,
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Ansi")] string wParam,
     IntPtr lParam
 );
 
@@ -294,8 +294,8 @@ IntPtr lParam
         public static extern bool PostMessageA(
     IntPtr hwnd,
     uint msg,
-    string wParam,
-    string lParam
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Ansi")] string wParam,
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Ansi")] string lParam
 );
 
         /// <summary>
@@ -313,7 +313,7 @@ IntPtr lParam
 IntPtr hwnd,
 uint msg,
 IntPtr wParam,
-string lParam
+[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Unicode")] string lParam
 );
 
         /// <summary>
@@ -330,7 +330,7 @@ string lParam
         public static extern bool PostMessageW(
     IntPtr hwnd,
     uint msg,
-    string wParam,
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Unicode")] string wParam,
     IntPtr lParam
 );
 
@@ -348,9 +348,62 @@ string lParam
         public static extern bool PostMessageW(
     IntPtr hwnd,
     uint msg,
-    string wParam,
-    string lParam
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Unicode")] string wParam,
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(PostedStringMarshaler), MarshalCookie = "Unicode")] string lParam
 );
+
+        /// <summary>
+        /// PostMessage に渡す文字列を、呼び出しから戻った後も残るアンマネージメモリにコピーするマーシャラーです。
+        /// PostMessage はウィンドウプロシージャがメッセージを処理するのを待たずに返るため、戻った時点で
+        /// 文字列のメモリを解放すると、ウィンドウプロシージャは解放済みのメモリを読むことになります。
+        /// コピーしたメモリは、メッセージを受け取ったウィンドウプロシージャが Marshal.FreeHGlobal で解放します。
+        /// </summary>
+        private class PostedStringMarshaler : System.Runtime.InteropServices.ICustomMarshaler
+        {
+            private readonly string charSet;
+
+            private PostedStringMarshaler(string charSet)
+            {
+                this.charSet = charSet;
+            }
+
+            public static System.Runtime.InteropServices.ICustomMarshaler GetInstance(string cookie)
+            {
+                return new PostedStringMarshaler(cookie);
+            }
+
+            public IntPtr MarshalManagedToNative(object managedObj)
+            {
+                switch (this.charSet)
+                {
+                    case "Ansi":
+                        return System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi((string)managedObj);
+                    case "Unicode":
+                        return System.Runtime.InteropServices.Marshal.StringToHGlobalUni((string)managedObj);
+                    default:
+                        return System.Runtime.InteropServices.Marshal.StringToHGlobalAuto((string)managedObj);
+                }
+            }
+
+            public void CleanUpNativeData(IntPtr pNativeData)
+            {
+                // 解放はメッセージを受け取ったウィンドウプロシージャが行います。
+            }
+
+            public object MarshalNativeToManaged(IntPtr pNativeData)
+            {
+                return null;
+            }
+
+            public void CleanUpManagedData(object managedObj)
+            {
+            }
+
+            public int GetNativeDataSize()
+            {
+                return -1;
+            }
+        }
 
         #endregion
 
