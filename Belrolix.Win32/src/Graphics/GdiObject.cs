@@ -425,11 +425,11 @@ namespace Belrolix.Win32.Graphics
         /// </summary>
         readonly IntPtr handle;
 
-        readonly IntPtr windwHandle = IntPtr.Zero;
+        readonly IntPtr windowHandle = IntPtr.Zero;
         /// <summary>
         /// True only when this instance got the DC itself, so only those DCs are released.
         /// </summary>
-        readonly bool canDisposa = false;
+        readonly bool canDispose = false;
 
         bool disposed;
 
@@ -469,16 +469,16 @@ namespace Belrolix.Win32.Graphics
         /// DeviceContextを初期化します。
         /// </summary>
         /// <param name="handle">デバイスコンテキストを取得したいウィンドウのハンドル</param>
-        /// <param name="allArea">クライアント領域のデバイスコンテキストを取得するかどうか
+        /// <param name="clientArea">クライアント領域のデバイスコンテキストを取得するかどうか
         /// trueならクライアント領域，falseならウィンドウ全体のデバイスコンテキストを取得します。</param>
-        public DeviceContext(IntPtr handle, bool allArea)
+        public DeviceContext(IntPtr handle, bool clientArea)
             : this()
         {
-            this.canDisposa = true;
-            this.windwHandle = handle;
-            // The allArea flag picks GetDC (client area) when true and GetWindowDC (whole window
+            this.canDispose = true;
+            this.windowHandle = handle;
+            // The clientArea flag picks GetDC (client area) when true and GetWindowDC (whole window
             // with frame) when false.
-            if (allArea)
+            if (clientArea)
             {
                 this.handle = GetDC(handle);
             }
@@ -498,10 +498,10 @@ namespace Belrolix.Win32.Graphics
 
             // The flag is set before ReleaseDC so that a second Dispose, or the finalizer after
             // Dispose, cannot release the same DC twice.
-            if (this.canDisposa == true && disposed == false)
+            if (this.canDispose == true && disposed == false)
             {
                 this.disposed = true;
-                ReleaseDC(this.windwHandle, this.handle);
+                ReleaseDC(this.windowHandle, this.handle);
                 GC.SuppressFinalize(this);
             }
         }
