@@ -102,7 +102,7 @@ namespace WindowSnap
 					drawRectangle(dc, startPoint, beforePoint, 2);
 				}
 				drawRectangle(dc, startPoint, afterPoint, 2);
-				((GraphicObject)(previousPen.SelectObject(dc.Handle))).DeleteObject();
+				previousPen.SelectObject(dc.Handle).DeleteObject();
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace WindowSnap
 						= new Belrolix.Win32.Graphics.Pen(PenStyle.PS_SOLID, 4, Color.FromArgb(170,170,170)).SelectObject(dc.Handle);
 
 					drawRectangle(dc, startPoint, beforePoint, 2);
-					((GraphicObject)(previousPen.SelectObject(dc.Handle))).DeleteObject();
+					previousPen.SelectObject(dc.Handle).DeleteObject();
 				}
 			}
 		}
@@ -166,7 +166,7 @@ namespace WindowSnap
 			points[2] = new POINT(rect.Right , rect.Bottom);
 			points[3] = new POINT(rect.Left  , rect.Bottom);
 
-			BitMap.Polyline(dc.Handle, points, 5);
+			BitMap.Polyline(dc.Handle, points, points.Length);
 		}
 		#endregion
 	}
